@@ -1,0 +1,31 @@
+using System.IO;
+using CHPData;
+using Xunit;
+
+namespace CHPTeamViewer.Tests
+{
+    public class SekkeizuTests
+    {
+        [Fact]
+        public void LoadAndSaveRoundTrip()
+        {
+            byte[] record = Records.Sekkeizu("テスト機", "TST1", 3, new[] { 1, 49, 0, 0, 59 }, 9, 2);
+            Assert.Equal(Records.SekkeizuSize, record.Length);
+
+            Sekkeizu zu = new Sekkeizu(new MemoryStream(record), false);
+            Assert.Equal("テスト機", zu.Name);
+            Assert.Equal("TST1", zu.CodeName);
+            Assert.Equal(0x91, zu.programMain[1].rawData[0]);
+            Assert.Equal(112, zu.startPosMain);
+            MemoryStream saved = new MemoryStream();
+            zu.Save(saved);
+            Assert.Equal(record, saved.ToArray());
+
+            MemoryStream brief = new MemoryStream(record);
+            zu = new Sekkeizu(brief, true);
+            Assert.Equal(Records.SekkeizuSize, brief.Position);
+            Assert.Equal(59, zu.weaponID[4]);
+            Assert.Null(zu.programMain);
+        }
+    }
+}
