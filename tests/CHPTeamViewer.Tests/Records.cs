@@ -66,5 +66,26 @@ namespace CHPTeamViewer.Tests
             w.Write((byte)0);
             return ms.ToArray();
         }
+    
+        // チーム 1 件 (832 バイト). flag 0 は空きの枠.
+        public static byte[] Team(int flag, string name, string player, int[] zuNo, int[] formation)
+        {
+            MemoryStream ms = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(ms);
+            w.Write(flag);
+            w.Write(new byte[12]);
+            for (int i = 0; i < 576; i++)       // エンブレム
+                w.Write((byte)(i < 512 ? 0x10 : 128));
+            Text(w, name, 25);
+            Text(w, player, 25);
+            w.Write(new byte[46]);
+            for (int i = 0; i < 3; i++)
+            {
+                w.Write(zuNo[i]);
+                w.Write(formation[i]);
+                w.Write(new byte[40]);
+            }
+            return ms.ToArray();
+        }
     }
 }
