@@ -106,8 +106,7 @@ namespace CHPData
 			pt.Y += 12.0f;
 
 			// Bit 6 of the opcode is the flag shown as ★ when clear; forcing it on makes both
-			// forms of an instruction select the same case. IsBrunch tests the raw byte instead,
-			// so a branch opcode with bit 6 clear gets no red arrow.
+			// forms of an instruction select the same case.
 			switch(rawData[0] | 0x40)	// フラグのビット6を立てて判定する
 			{
 				case 0xc2:
@@ -214,7 +213,7 @@ namespace CHPData
 					// round count in the upper 5 bits; byte 7 packs the fire mode and exec mode.
 					g.DrawString(string.Format("武装{0}×{1}発", (rawData[6] & 7)+1,rawData[6] >> 3), font, Brushes.Black,pt);
 					pt.Y += 12;
-					g.DrawString(string.Format("{0}/{1}", FireMode(rawData[7] & 4),ExecMode(rawData[7] >> 4)), font, Brushes.Black,pt);
+					g.DrawString(string.Format("{0}/{1}", FireMode(rawData[7] & 0xf),ExecMode(rawData[7] >> 4)), font, Brushes.Black,pt);
 					break;
 				case 0xcf:	// 射撃(指定方向)
 					g.DrawString("角度="+Angle180(rawData[2]*2), font, Brushes.Black,pt);
@@ -594,7 +593,7 @@ namespace CHPData
 		}
 		private bool IsBrunch()
 		{
-			switch(rawData[0])
+			switch(rawData[0] | 0x40)
 			{
 				case 0xd1:
 				case 0xd2:
