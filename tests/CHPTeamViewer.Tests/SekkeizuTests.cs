@@ -27,5 +27,15 @@ namespace CHPTeamViewer.Tests
             Assert.Equal(59, zu.weaponID[4]);
             Assert.Null(zu.programMain);
         }
+
+        [Fact]
+        public void SaveThrowsWhenNameDoesNotFit()
+        {
+            Sekkeizu zu = new Sekkeizu(new MemoryStream(Records.Sekkeizu("A", "B", 0, new int[5], 0, 0)), false);
+            zu.Name = "一二三四五六七八九十一二A";     // 25 バイトと NUL で 26 バイト
+            zu.Save(new MemoryStream());
+            zu.Name = "一二三四五六七八九十一二三";    // 26 バイト: NUL が入らない
+            Assert.Throws<System.Exception>(() => zu.Save(new MemoryStream()));
+        }
     }
 }
