@@ -15,8 +15,8 @@ namespace CHPData
 		}
 		public override bool Equals(object obj)
 		{
-			if (obj is CPUID)
-				return this.rawData == ((CPUID)obj).rawData;
+			if (obj is Int32Value)
+				return this.rawData == ((Int32Value)obj).rawData;
 			else if (obj is Int32)
 				return this.rawData == (Int32)obj;
 			else

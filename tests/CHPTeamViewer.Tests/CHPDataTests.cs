@@ -50,6 +50,8 @@ namespace CHPTeamViewer.Tests
             Assert.False(new CPUID(0).ExistSub);
             Assert.Equal(15, new CPUID(7).MainSize);
             Assert.True(new CPUID(7).ExistSub);
+            Assert.Equal(new BodyID(3), new BodyID(3));
+            Assert.Contains(new WeaponID(49), new System.Collections.Generic.List<WeaponID> { 49 });
         }
 
         // チップを (0,0) に描く. 枠は (8,8) から 75x75.
