@@ -138,8 +138,7 @@ namespace CHPData
 			BinaryWriter st = new BinaryWriter(stream);
 			//general
 			st.Write(flagValid);
-			// Name and CodeName must fit their field sizes with a terminator, or WriteString
-			// throws.
+			// Name and CodeName must fit their field sizes, or WriteString throws.
 			Util.WriteString(st,Name,26);
 			st.Write(unknown2, 0, unknown2.Length);
 			st.Write(protection);

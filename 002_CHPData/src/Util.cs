@@ -27,7 +27,8 @@ namespace CHPData
 		/// <summary>
 		/// Writes str into a fixed field of length bytes: the encoded text, one NUL, then 0xcd
 		/// filler. For example, "ABC" with length 7 becomes 3 bytes, then NUL, then three 0xcd
-		/// bytes.
+		/// bytes. A text that fills the whole field is written without the NUL, as ReadString
+		/// reads it.
 		/// </summary>
 		public static void WriteString(System.IO.BinaryWriter bw, string str, int length)
 		{
@@ -35,15 +36,14 @@ namespace CHPData
 			length -= a.Length;
 			bw.Write(a, 0, a.Length);
 
-			// A NUL is added unless the encoded text already ends in one, so the field is always
-			// terminated.
-			if (a.Length == 0 || a[a.Length - 1] != 0)
+			// A NUL is added where it fits, unless the encoded text already ends in one.
+			if (length > 0 && (a.Length == 0 || a[a.Length - 1] != 0))
 			{
 				length--;
 				byte nil=0;
 				bw.Write(nil);
 			}
-			// Throws if the text plus its terminator does not fit in length bytes.
+			// Throws if the text does not fit in length bytes.
 			if(length < 0)
 				throw new Exception("文字列が長すぎます:"+str);
 			for(;length>0;--length)

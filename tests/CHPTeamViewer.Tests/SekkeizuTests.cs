@@ -34,7 +34,7 @@ namespace CHPTeamViewer.Tests
             Sekkeizu zu = new Sekkeizu(new MemoryStream(Records.Sekkeizu("A", "B", 0, new int[5], 0, 0)), false);
             zu.Name = "一二三四五六七八九十一二A";     // 25 バイトと NUL で 26 バイト
             zu.Save(new MemoryStream());
-            zu.Name = "一二三四五六七八九十一二三";    // 26 バイト: NUL が入らない
+            zu.Name = "一二三四五六七八九十一二三A";   // 27 バイト: 入らない
             Assert.Throws<System.Exception>(() => zu.Save(new MemoryStream()));
         }
     }
