@@ -53,11 +53,11 @@ namespace CHPData
 			int y1 = dx*2;
 			// This is the midpoint of the box edge or corner facing the target, and the arrow tip
 			// extends d pixels outward from it into the gap.
-			int micks = ox + w / 2 + dx * w / 2;
-			int micky = oy + h / 2 + dy * h / 2;
-			p[0] = new PointF(micks + x1,micky + y1 *2);
-			p[1] = new PointF(micks+dx*d,micky+dy*d);
-			p[2] = new PointF(micks - x1,micky - y1);
+			int mx = ox + w / 2 + dx * w / 2;
+			int my = oy + h / 2 + dy * h / 2;
+			p[0] = new PointF(mx + x1,my + y1 *2);
+			p[1] = new PointF(mx+dx*d,my+dy*d);
+			p[2] = new PointF(mx - x1,my - y1);
 
 			g.FillPolygon(Brushes.Green,p);
 
@@ -80,11 +80,11 @@ namespace CHPData
 			{
 				x1 = -dy*2;
 				y1 = dx*2;
-				int micks2 = ox + w / 2 + dx * w / 2;
-				int micky2 = oy + h / 2 + dy * h / 2;
-				p[0] = new PointF(micks2+x1,micky2+y1*2);
-				p[1] = new PointF(micks2+dx*d,micky2+dy*d);
-				p[2] = new PointF(micks2-x1,micky2-y1);
+				int mx2 = ox + w / 2 + dx * w / 2;
+				int my2 = oy + h / 2 + dy * h / 2;
+				p[0] = new PointF(mx2+x1,my2+y1*2);
+				p[1] = new PointF(mx2+dx*d,my2+dy*d);
+				p[2] = new PointF(mx2-x1,my2-y1);
 				g.FillPolygon(Brushes.Red,p);
 			}
 
