@@ -103,11 +103,11 @@ namespace CHPData
 	public class WeaponID : Int32Value
 	{
 		/// <summary>
-		/// Looks up names2 by the same rawData, so names2 must be at least as long as names.
+		/// Looks up kindNames by the same rawData, so kindNames must be at least as long as names.
 		/// </summary>
 		public string GetKindName()
 		{
-			return names2[this.rawData];
+			return kindNames[this.rawData];
 		}
 		public static int MAX { get { return names.Length; } }
 		public override string[] Names
@@ -194,7 +194,7 @@ namespace CHPData
 		/// <summary>
 		/// Group labels indexed by the same weapon id as names.
 		/// </summary>
-		internal static string[] names2 = new string[]{
+		internal static string[] kindNames = new string[]{
 			"なし",
 			"徹甲弾",
 			"徹甲弾",
