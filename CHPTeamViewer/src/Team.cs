@@ -53,9 +53,9 @@ namespace CHPTeamViewer
         public void Setup(Sekkeizu zu)
         {
             // セットアップ準備.
-            System.Windows.Forms.Label[] labels = new System.Windows.Forms.Label[4] { labelOption1, labelOption2, labelOption3, labelOption4 };
+            System.Windows.Forms.Label[] optionLabels = new System.Windows.Forms.Label[4] { labelOption1, labelOption2, labelOption3, labelOption4 };
             // Array order matches slot order, so index i fills the label for slot i + 1.
-            System.Windows.Forms.Label[] labels2 = new System.Windows.Forms.Label[5] { labelWeapon1, labelWeapon2, labelWeapon3, labelWeapon4, labelWeapon5 };
+            System.Windows.Forms.Label[] weaponLabels = new System.Windows.Forms.Label[5] { labelWeapon1, labelWeapon2, labelWeapon3, labelWeapon4, labelWeapon5 };
 
             // セットアップ開始.
             if (zu != null)
@@ -76,17 +76,17 @@ namespace CHPTeamViewer
                 labelBody.Text = new BodyID(zu.body).ToString();
 
                 // 武装.
-                for (int i = 0; i < labels2.Length; i++)
+                for (int i = 0; i < weaponLabels.Length; i++)
                 {
                     // Zero marks an empty weapon slot. weaponID must hold at least five entries
                     // and optionDevice at least four, or this indexing throws.
                     if (zu.weaponID[i] == 0)
                     {
-                        labels2[i].Text = "-";
+                        weaponLabels[i].Text = "-";
                     }
                     else
                     {
-                        labels2[i].Text = new WeaponID(zu.weaponID[i]).GetKindName();
+                        weaponLabels[i].Text = new WeaponID(zu.weaponID[i]).GetKindName();
                     }
                 }
 
@@ -100,15 +100,15 @@ namespace CHPTeamViewer
                 }
 
                 // オプション.
-                for (int i = 0; i < labels.Length; i++)
+                for (int i = 0; i < optionLabels.Length; i++)
                 {
                     if (zu.optionDevice[i] == 0)
                     {
-                        labels[i].Text = "-";
+                        optionLabels[i].Text = "-";
                     }
                     else
                     {
-                        labels[i].Text = new OptionDevice(zu.optionDevice[i]).ToString();
+                        optionLabels[i].Text = new OptionDevice(zu.optionDevice[i]).ToString();
                     }
                 }
             }
@@ -131,18 +131,18 @@ namespace CHPTeamViewer
                 labelBody.Text = "-";
 
                 // 武装.
-                for (int i = 0; i < labels2.Length; i++)
+                for (int i = 0; i < weaponLabels.Length; i++)
                 {
-                    labels2[i].Text = "-";
+                    weaponLabels[i].Text = "-";
                 }
 
                 // 装甲.
                 labelArmer.Text = "-";
 
                 // オプション.
-                for (int i = 0; i < labels.Length; i++)
+                for (int i = 0; i < optionLabels.Length; i++)
                 {
-                    labels[i].Text = "-";
+                    optionLabels[i].Text = "-";
                 }
             }
         }
