@@ -640,11 +640,11 @@ namespace CHPData
 		/// </summary>
 		private float MakeFloat(byte a,byte b,byte c,byte d)
 		{
-			uint n = (uint)a;
+			uint n = a;
 			n += ((uint)b) << 8;
 			n += ((uint)c) << 16;
 			n += ((uint)d) << 24;
-			return (float)n * 0.1f;
+			return n * 0.1f;
 		}
 		private string MoveDirection(byte d)
 		{

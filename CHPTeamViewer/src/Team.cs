@@ -64,7 +64,7 @@ namespace CHPTeamViewer
                 Enabled = true;
 
                 // エンブレム.
-                pictureBox2.Image = (Bitmap)zu.Emblem;
+                pictureBox2.Image = zu.Emblem;
 
                 // 設計図名.
                 labelName.Text = zu.Name;
@@ -510,7 +510,7 @@ namespace CHPTeamViewer
             Index = index;
 
             // エンブレム.
-            Emblem = (Bitmap)team.Emblem;
+            Emblem = team.Emblem;
 
             // チーム名
             Name = team.TeamName;
